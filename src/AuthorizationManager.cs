@@ -9,7 +9,7 @@ namespace ValriRex.Foco.Backend.WebApi
         /// <summary>
         /// Obtém o Usuario Logado à partir do token
         /// </summary>
-        internal static int GetIdUsuarioLogado(ControllerBase controller)
+        internal static int GetIdUsuarioLogado(this ControllerBase controller)
         {
             Claim? id = controller.User.FindFirst("id");
 

@@ -29,6 +29,7 @@ using Microsoft.Extensions.Configuration;
 
 using AutoMapper;
 using ValriRex.Foco.Backend.WebApi.Temporizador;
+using ValriRex.Foco.Backend.WebApi.PublishConfig;
 
 using ValriRex.Foco.Backend.Dominio.Entidades;
 
@@ -261,6 +262,8 @@ internal class Program
         });
        
         var app = builder.Build();
+        // Sem o arquivo, as URLs ficam como estão.
+        ConfigurarPublishApi.ConfigurarPublishApi_Arquivo(ref app, Path.Combine(app.Environment.ContentRootPath, "PublishConfig", "config_foco.json"));
         // This call takes the built app, so it has to come after Build. It runs before the
         // middleware is configured and before Run starts serving.
         Temporizador.IniciarTemporizador(app);

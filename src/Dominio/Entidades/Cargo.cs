@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace ValriRex.Foco.Backend.Dominio.Entidades
+{
+    public class Cargo
+    {
+        [Key]
+        public int IdCargo { get; set; }
+        public string Descricao { get; set; }
+    }
+}
