@@ -1,0 +1,9 @@
+namespace ValriRex.Foco.Backend.DTOs.DTOs
+{
+    public class ReadCidadeDto
+    {
+        public int IdCidade { get; set; }
+        public int IdEstado { get; set; }
+        public string Nome { get; set; }
+    }
+}

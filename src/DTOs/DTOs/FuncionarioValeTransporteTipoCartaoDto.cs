@@ -1,0 +1,21 @@
+namespace ValriRex.Foco.Backend.DTOs.DTOs
+{
+    public class ReadFuncionarioValeTransporteTipoCartaoDto
+    {
+        public int IdTipoCartao { get; set; }
+        public string Descricao { get; set; }
+        public bool Ativo { get; set; }
+    }
+
+    public class CreateFuncionarioValeTransporteTipoCartaoDto
+    {
+        public string Descricao { get; set; }
+        public bool Ativo { get; set; }
+    }
+
+    public class UpdateFuncionarioValeTransporteTipoCartaoDto
+    {
+        public string Descricao { get; set; }
+        public bool Ativo { get; set; }
+    }
+}

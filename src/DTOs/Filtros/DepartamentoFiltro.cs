@@ -1,0 +1,7 @@
+namespace ValriRex.Foco.Backend.DTOs.Filtros
+{
+    public class DepartamentoFiltro
+    {
+        public string? Descricao { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ValriRex.Foco.Backend.DTOs.Filtros
+{
+    public class FuncionarioAfastamentoFiltro
+    {
+        public int? IdFuncionario { get; set; }
+        public DateTime? DataFimMinimo { get; set; }
+        public DateTime? DataFimMaximo { get; set; }
+    }
+}

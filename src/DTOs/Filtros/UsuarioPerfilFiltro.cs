@@ -1,0 +1,7 @@
+namespace ValriRex.Foco.Backend.DTOs.Filtros
+{
+    public class UsuarioPerfilFiltro
+    {
+        public string? Descricao { get; set; }
+    }
+}
