@@ -3,7 +3,6 @@ using ValriRex.Foco.Backend.Dominio.Entidades;
 using ValriRex.Foco.Backend.Dominio.Interfaces.Repositorios;
 using ValriRex.Foco.Backend.DTOs.DTOs;
 using ValriRex.Foco.Backend.DTOs.Interfaces.Servicos;
-using ValriRex.Utilitarios.Backend.Funcoes;
 
 namespace ValriRex.Foco.Backend.Servicos.Servicos
 {

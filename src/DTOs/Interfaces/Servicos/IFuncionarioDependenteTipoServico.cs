@@ -1,5 +1,4 @@
 using ValriRex.Foco.Backend.DTOs.DTOs;
-using ValriRex.Utilitarios.Backend.Funcoes;
 
 namespace ValriRex.Foco.Backend.DTOs.Interfaces.Servicos
 {
