@@ -17,7 +17,7 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
         [Required] public int? IdFuncionario { get; set; }
         [Required] public DateTime? DataInicio { get; set; }
         public DateTime? DataFim { get; set; }
-        public string Motivo { get; set; }
+        [Required] public string Motivo { get; set; }
     }
 
     public class UpdateFuncionarioAfastamentoDto
@@ -25,6 +25,6 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
         [Required] public int? IdFuncionario { get; set; }
         [Required] public DateTime? DataInicio { get; set; }
         public DateTime? DataFim { get; set; }
-        public string Motivo { get; set; }
+        [Required] public string Motivo { get; set; }
     }
 }

@@ -15,7 +15,7 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
     {
         [Required] public int? IdFuncionario { get; set; }
         [Required] public int? IdDependenteTipo { get; set; }
-        public string Nome { get; set; }
+        [Required] public string Nome { get; set; }
         public DateTime? DataNascimento { get; set; }
     }
 
@@ -23,7 +23,7 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
     {
         [Required] public int? IdFuncionario { get; set; }
         [Required] public int? IdDependenteTipo { get; set; }
-        public string Nome { get; set; }
+        [Required] public string Nome { get; set; }
         public DateTime? DataNascimento { get; set; }
     }
 }

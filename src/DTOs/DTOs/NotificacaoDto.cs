@@ -16,7 +16,7 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
     {
         [Required] public int? IdUsuario { get; set; }
         [Required] public int? IdTipoNotificacao { get; set; }
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
         [Required] public DateTime? Data { get; set; }
         public bool IsVisualizado { get; set; }
     }

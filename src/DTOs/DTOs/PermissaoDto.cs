@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace ValriRex.Foco.Backend.DTOs.DTOs
 {
     public class ReadPermissaoDto
@@ -9,11 +11,11 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
 
     public class CreatePermissaoDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
     }
 
     public class UpdatePermissaoDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
     }
 }
