@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace ValriRex.Foco.Backend.DTOs.DTOs
 {
     public class ReadDepartamentoDto
@@ -8,11 +10,11 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
 
     public class CreateDepartamentoDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
     }
 
     public class UpdateDepartamentoDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace ValriRex.Foco.Backend.DTOs.DTOs
 {
     public class ReadEmpresaDto
@@ -10,15 +12,15 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
 
     public class CreateEmpresaDto
     {
-        public string Nome { get; set; }
-        public string Cnpj { get; set; }
+        [Required] public string Nome { get; set; }
+        [Required] public string Cnpj { get; set; }
         public bool Ativo { get; set; }
     }
 
     public class UpdateEmpresaDto
     {
-        public string Nome { get; set; }
-        public string Cnpj { get; set; }
+        [Required] public string Nome { get; set; }
+        [Required] public string Cnpj { get; set; }
         public bool Ativo { get; set; }
     }
 }
