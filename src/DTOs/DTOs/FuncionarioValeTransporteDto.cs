@@ -17,8 +17,8 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
     {
         [Required] public int? IdFuncionario { get; set; }
         [Required] public int? IdTipoCartao { get; set; }
-        public string Codigo { get; set; }
-        public string Descricao { get; set; }
+        [Required] public string Codigo { get; set; }
+        [Required] public string Descricao { get; set; }
         [Required] public decimal? ValorDiario { get; set; }
         public bool Ativo { get; set; }
     }
@@ -27,8 +27,8 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
     {
         [Required] public int? IdFuncionario { get; set; }
         [Required] public int? IdTipoCartao { get; set; }
-        public string Codigo { get; set; }
-        public string Descricao { get; set; }
+        [Required] public string Codigo { get; set; }
+        [Required] public string Descricao { get; set; }
         [Required] public decimal? ValorDiario { get; set; }
         public bool Ativo { get; set; }
     }

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace ValriRex.Foco.Backend.DTOs.DTOs
 {
     public class ReadFuncionarioValeTransporteTipoCartaoDto
@@ -9,13 +11,13 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
 
     public class CreateFuncionarioValeTransporteTipoCartaoDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
         public bool Ativo { get; set; }
     }
 
     public class UpdateFuncionarioValeTransporteTipoCartaoDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
         public bool Ativo { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
 
     public class CreateRecargaValeTransporteDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
         [Required] public DateTime? DataInicio { get; set; }
         [Required] public DateTime? DataFim { get; set; }
         public bool Ativo { get; set; }
@@ -21,7 +21,7 @@ namespace ValriRex.Foco.Backend.DTOs.DTOs
 
     public class UpdateRecargaValeTransporteDto
     {
-        public string Descricao { get; set; }
+        [Required] public string Descricao { get; set; }
         [Required] public DateTime? DataInicio { get; set; }
         [Required] public DateTime? DataFim { get; set; }
         public bool Ativo { get; set; }
