@@ -45,7 +45,6 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             CreateMap<Permissao, ReadPermissaoDto>();
             CreateMap<CreatePermissaoDto, Permissao>();
             CreateMap<UpdatePermissaoDto, Permissao>();
-            CreateMap<CreatePermissaoDto, Permissao>();
         }
     }
 }
