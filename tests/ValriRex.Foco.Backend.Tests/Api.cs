@@ -5,6 +5,7 @@ using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 using ValriRex.Foco.Backend.Dados.Entidades;
+using ValriRex.Foco.Backend.Dominio.Entidades;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -58,6 +59,18 @@ namespace ValriRex.Foco.Backend.Tests
             var (status, json) = Enviar(metodo, url, corpo);
             Assert.True(status == esperado, $"{metodo} {url}: {status} {json}");
             return json!;
+        }
+
+        public int NovoFuncionario(string nome) =>
+            (int)Post("/api/Funcionario", new { nomeCompleto = nome, cpf = "123.456.789-00", dataAdmissao = "2024-01-02" })["idFuncionario"]!;
+
+        /// <summary>
+        /// A escrita deixou uma linha de Log com a tabela, a ação, o registro e o usuário logado (admin, id 1).
+        /// </summary>
+        public void ConferirLog(string tabela, string acao, string chave, int id)
+        {
+            Banco(ctx => Assert.Contains(ctx.Set<Log>().Where(l => l.Tabela == tabela && l.Acao == acao).ToList(),
+                l => l.IdUsuario == 1 && JsonNode.Parse(l.Registro)![chave]!.GetValue<int>() == id));
         }
 
         /// <summary>

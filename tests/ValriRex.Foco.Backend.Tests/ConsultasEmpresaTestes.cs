@@ -19,13 +19,6 @@ namespace ValriRex.Foco.Backend.Tests
 
         private int Inserir(string url, object corpo, string chave) => _api.Post(url, corpo)[chave]!.GetValue<int>();
 
-        // A escrita deixou uma linha de Log com a tabela, a ação, o registro e o usuário logado (admin, id 1).
-        private void ConferirLog(string tabela, string acao, string chave, int id)
-        {
-            _api.Banco(ctx => Assert.Contains(ctx.Set<Log>().Where(l => l.Tabela == tabela && l.Acao == acao).ToList(),
-                l => l.IdUsuario == 1 && JsonNode.Parse(l.Registro)![chave]!.GetValue<int>() == id));
-        }
-
         [Fact]
         public void Consultas_ListamFiltramEBuscamPorId()
         {
@@ -75,7 +68,7 @@ namespace ValriRex.Foco.Backend.Tests
             int id = Inserir("/api/Cargo", new { descricao = g + " 1" }, "idCargo");
             Inserir("/api/Cargo", new { descricao = g + " 2" }, "idCargo");
             Inserir("/api/Cargo", new { descricao = g + " 3" }, "idCargo");
-            ConferirLog("Cargo", "INSERT", "IdCargo", id);
+            _api.ConferirLog("Cargo", "INSERT", "IdCargo", id);
 
             JsonNode pagina = _api.Get($"/api/Cargo?Descricao={g}&TamanhoPagina=2&NumeroPagina=2");
             Assert.Equal(3, pagina["totalLinhas"]!.GetValue<int>());
@@ -84,7 +77,7 @@ namespace ValriRex.Foco.Backend.Tests
 
             Assert.Equal(g + " X", _api.Put($"/api/Cargo/{id}", new { descricao = g + " X" })["descricao"]!.ToString());
             Assert.Equal(g + " X", _api.Get($"/api/Cargo/{id}")["descricao"]!.ToString());
-            ConferirLog("Cargo", "UPDATE", "IdCargo", id);
+            _api.ConferirLog("Cargo", "UPDATE", "IdCargo", id);
 
             Assert.Equal(HttpStatusCode.BadRequest, _api.Enviar(HttpMethod.Post, "/api/Cargo", new { descricao = "" }).Status);
             Assert.Equal(HttpStatusCode.BadRequest, _api.Enviar(HttpMethod.Put, $"/api/Cargo/{id}", new { descricao = "" }).Status);
@@ -101,7 +94,7 @@ namespace ValriRex.Foco.Backend.Tests
             Assert.Equal(HttpStatusCode.Created, resposta.StatusCode);
             int id = resposta.Content.ReadFromJsonAsync<JsonNode>().Result!["idDepartamento"]!.GetValue<int>();
             Assert.EndsWith($"/api/Departamento/{id}", resposta.Headers.Location!.ToString());
-            ConferirLog("Departamento", "INSERT", "IdDepartamento", id);
+            _api.ConferirLog("Departamento", "INSERT", "IdDepartamento", id);
             Inserir("/api/Departamento", new { descricao = g + " 2" }, "idDepartamento");
 
             JsonNode pagina = _api.Get($"/api/Departamento?Descricao={g}&TamanhoPagina=1");
@@ -167,7 +160,7 @@ namespace ValriRex.Foco.Backend.Tests
 
             Assert.Equal(HttpStatusCode.NoContent, _api.Enviar(HttpMethod.Delete, $"/api/EmpresaCargo/{id}").Status);
             Assert.Equal(HttpStatusCode.NoContent, Status($"/api/EmpresaCargo/{id}"));
-            ConferirLog("EmpresaCargo", "DELETE", "IdEmpresaCargo", id);
+            _api.ConferirLog("EmpresaCargo", "DELETE", "IdEmpresaCargo", id);
             Assert.Equal(HttpStatusCode.InternalServerError, _api.Enviar(HttpMethod.Delete, $"/api/EmpresaCargo/{id}").Status);
         }
 
@@ -187,7 +180,7 @@ namespace ValriRex.Foco.Backend.Tests
 
             Assert.Equal(HttpStatusCode.NoContent, _api.Enviar(HttpMethod.Delete, $"/api/EmpresaDepartamento/{id}").Status);
             Assert.Equal(HttpStatusCode.NoContent, Status($"/api/EmpresaDepartamento/{id}"));
-            ConferirLog("EmpresaDepartamento", "DELETE", "IdEmpresaDepartamento", id);
+            _api.ConferirLog("EmpresaDepartamento", "DELETE", "IdEmpresaDepartamento", id);
             Assert.Single(_api.Get($"/api/EmpresaDepartamento/todos?IdEmpresa={empresa}").AsArray());
         }
     }

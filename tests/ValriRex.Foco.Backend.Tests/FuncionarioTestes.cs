@@ -14,9 +14,6 @@ namespace ValriRex.Foco.Backend.Tests
 
         private static string Nome() => "F" + Guid.NewGuid().ToString("N");
 
-        private int NovoFuncionario(string nome) =>
-            (int)_api.Post("/api/Funcionario", new { nomeCompleto = nome, cpf = "123.456.789-00", dataAdmissao = "2024-01-02" })["idFuncionario"]!;
-
         private int UltimoLog()
         {
             int id = 0;
@@ -44,7 +41,7 @@ namespace ValriRex.Foco.Backend.Tests
         {
             int log = UltimoLog();
             string nome = Nome();
-            int id1 = NovoFuncionario(nome + "A"), id2 = NovoFuncionario(nome + "B");
+            int id1 = _api.NovoFuncionario(nome + "A"), id2 = _api.NovoFuncionario(nome + "B");
             Assert.Equal(HttpStatusCode.BadRequest, Status(HttpMethod.Post, "/api/Funcionario", new { cpf = "1" }));
 
             JsonNode pagina = _api.Get($"/api/Funcionario?NomeCompleto={nome}&OrdenarPor=NomeCompleto&IsDecrescente=true&NumeroPagina=1&TamanhoPagina=1");
@@ -78,7 +75,7 @@ namespace ValriRex.Foco.Backend.Tests
         public void Afastamento_CrudEJanelaDeDataFim()
         {
             string nome = Nome();
-            int idFunc = NovoFuncionario(nome), log = UltimoLog();
+            int idFunc = _api.NovoFuncionario(nome), log = UltimoLog();
             int id1 = (int)_api.Post("/api/FuncionarioAfastamento", new { idFuncionario = idFunc, dataInicio = "2030-01-01", dataFim = "2030-01-10", motivo = "Licença" })["idAfastamento"]!;
             int id2 = (int)_api.Post("/api/FuncionarioAfastamento", new { idFuncionario = idFunc, dataInicio = "2030-02-01", dataFim = "2030-02-10", motivo = "Atestado" })["idAfastamento"]!;
 
@@ -105,7 +102,7 @@ namespace ValriRex.Foco.Backend.Tests
         [Fact]
         public void Dependente_CrudEListas()
         {
-            int idFunc = NovoFuncionario(Nome()), log = UltimoLog();
+            int idFunc = _api.NovoFuncionario(Nome()), log = UltimoLog();
             int id1 = (int)_api.Post("/api/FuncionarioDependente", new { idFuncionario = idFunc, idDependenteTipo = 1, nome = "Zeca", dataNascimento = "2015-04-03" })["idDependente"]!;
             int id2 = (int)_api.Post("/api/FuncionarioDependente", new { idFuncionario = idFunc, idDependenteTipo = 2, nome = "Ana" })["idDependente"]!;
 
@@ -125,7 +122,7 @@ namespace ValriRex.Foco.Backend.Tests
         public void Experiencia_CrudEFiltrosDoTemporizador()
         {
             string nome = Nome();
-            int idFunc = NovoFuncionario(nome), log = UltimoLog();
+            int idFunc = _api.NovoFuncionario(nome), log = UltimoLog();
             int id1 = (int)_api.Post("/api/FuncionarioExperiencia", new { idFuncionario = idFunc, dataInicio = "2031-01-01", dataLimite01 = "2031-02-01", dataLimite02 = "2031-03-01" })["idExperiencia"]!;
             int id2 = (int)_api.Post("/api/FuncionarioExperiencia", new { idFuncionario = idFunc, dataInicio = "2031-01-05", dataLimite01 = "2031-02-15", dataLimite02 = "2031-04-15", isEfetivado = true })["idExperiencia"]!;
             string url = $"/api/FuncionarioExperiencia/todos?IdFuncionario={idFunc}";
@@ -159,7 +156,7 @@ namespace ValriRex.Foco.Backend.Tests
         public void Ferias_CrudJanelaDeInicio_EIdDaRotaPrevalece()
         {
             string nome = Nome();
-            int idFunc = NovoFuncionario(nome), log = UltimoLog();
+            int idFunc = _api.NovoFuncionario(nome), log = UltimoLog();
             int id1 = (int)_api.Post("/api/FuncionarioFerias", new { idFuncionario = idFunc, dataInicio = "2032-01-10", dataFim = "2032-01-30" })["idFerias"]!;
             int id2 = (int)_api.Post("/api/FuncionarioFerias", new { idFuncionario = idFunc, dataInicio = "2032-07-01", dataFim = "2032-07-20" })["idFerias"]!;
 
@@ -188,7 +185,7 @@ namespace ValriRex.Foco.Backend.Tests
         [Fact]
         public void Posicao_ListaPorFuncionario_EAgendarSemAtivaERecusado()
         {
-            int idFunc = NovoFuncionario(Nome());
+            int idFunc = _api.NovoFuncionario(Nome());
             var (status, erros) = _api.Enviar(HttpMethod.Post, "/api/FuncionarioPosicao/agendar", new { idFuncionario = idFunc, idEmpresaCargo = 1, idEmpresaDepartamento = 1, dataInicio = "2033-01-01" });
             Assert.Equal(HttpStatusCode.InternalServerError, status);
             Assert.NotEmpty(erros!.AsArray());
@@ -213,7 +210,7 @@ namespace ValriRex.Foco.Backend.Tests
         [Fact]
         public void Posicao_AgendamentosMovemDataFim_PutAgendarSoPosicaoEData_PutAtivaEncerra()
         {
-            int idFunc = NovoFuncionario(Nome());
+            int idFunc = _api.NovoFuncionario(Nome());
             int idAtiva = (int)Posicao("", idFunc, 3, "2034-01-01")["idPosicao"]!;
             JsonNode ag1 = Posicao("/agendar", idFunc, 4, "2034-09-01");
             int idAg1 = (int)ag1["idPosicao"]!, idAg2 = (int)Posicao("/agendar", idFunc, 5, "2034-05-01")["idPosicao"]!;
@@ -252,7 +249,7 @@ namespace ValriRex.Foco.Backend.Tests
         [Fact]
         public void Posicao_DeleteDeAgendamentoAjustaDataFim_EDeleteDaAtivaApagaOsFilhos()
         {
-            int idFunc = NovoFuncionario(Nome());
+            int idFunc = _api.NovoFuncionario(Nome());
             int idAtiva = (int)Posicao("", idFunc, 3, "2035-01-01")["idPosicao"]!;
             int idAg1 = (int)Posicao("/agendar", idFunc, 4, "2035-04-01")["idPosicao"]!, idAg2 = (int)Posicao("/agendar", idFunc, 5, "2035-08-01")["idPosicao"]!;
             int log = UltimoLog();

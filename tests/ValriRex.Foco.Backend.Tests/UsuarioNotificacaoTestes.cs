@@ -198,9 +198,6 @@ namespace ValriRex.Foco.Backend.Tests
             Assert.Equal(t, S(_api.Get($"/api/Log/{idLog}"), "tabela"));
         }
 
-        private int NovoFuncionario(string nome) =>
-            I(_api.Post("/api/Funcionario", new { nomeCompleto = nome, cpf = "000.000.000-00", dataAdmissao = DateTime.Today.AddYears(-1) }), "idFuncionario");
-
         /// <summary>
         /// Sobe um programa novo (o temporizador roda ~3 s depois) e espera a notificação do usuário.
         /// </summary>
@@ -221,7 +218,7 @@ namespace ValriRex.Foco.Backend.Tests
         public void Temporizador_NotificaFeriasQueComecam()
         {
             string nome = "F" + U();
-            int f = NovoFuncionario(nome);
+            int f = _api.NovoFuncionario(nome);
             _api.Post("/api/FuncionarioFerias", new { idFuncionario = f, dataInicio = DateTime.Today.AddDays(2).AddHours(12), dataFim = DateTime.Today.AddDays(12) });
             int perfil = NovoPerfil();
             int u = NovoUsuario(perfil).Id;
@@ -244,9 +241,9 @@ namespace ValriRex.Foco.Backend.Tests
             }
             string dentro = "D" + U(), fora = "F" + U(), exp = "E" + U();
             // Criados nesta ordem, o de fora e o usuário já notificado vêm antes na rodada.
-            _api.Post("/api/FuncionarioAfastamento", new { idFuncionario = NovoFuncionario(fora), dataInicio = DateTime.Today, dataFim = ultimo.AddDays(1).AddHours(12), motivo = "t" });
-            _api.Post("/api/FuncionarioAfastamento", new { idFuncionario = NovoFuncionario(dentro), dataInicio = DateTime.Today, dataFim = ultimo.AddHours(12), motivo = "t" });
-            _api.Post("/api/FuncionarioExperiencia", new { idFuncionario = NovoFuncionario(exp), dataInicio = DateTime.Today.AddDays(-30), dataLimite01 = DateTime.Today.AddDays(2).AddHours(12), dataLimite02 = DateTime.Today.AddDays(60), isEfetivado = false });
+            _api.Post("/api/FuncionarioAfastamento", new { idFuncionario = _api.NovoFuncionario(fora), dataInicio = DateTime.Today, dataFim = ultimo.AddDays(1).AddHours(12), motivo = "t" });
+            _api.Post("/api/FuncionarioAfastamento", new { idFuncionario = _api.NovoFuncionario(dentro), dataInicio = DateTime.Today, dataFim = ultimo.AddHours(12), motivo = "t" });
+            _api.Post("/api/FuncionarioExperiencia", new { idFuncionario = _api.NovoFuncionario(exp), dataInicio = DateTime.Today.AddDays(-30), dataLimite01 = DateTime.Today.AddDays(2).AddHours(12), dataLimite02 = DateTime.Today.AddDays(60), isEfetivado = false });
 
             int perfil = NovoPerfil();
             int jaNotificado = NovoUsuario(perfil).Id, u = NovoUsuario(perfil).Id;

@@ -27,20 +27,13 @@ namespace ValriRex.Foco.Backend.Tests
         private static object Vale(int idFuncionario, string codigo, string descricao) =>
             new { idFuncionario, idTipoCartao = 1, codigo, descricao, valorDiario = 12.5m, ativo = true };
 
-        // A escrita deixa um Log da tabela, com a ação, o registro e o usuário logado (admin, id 1).
-        private void Logou(string tabela, string acao, string chave, int id)
-        {
-            string registro = $"\"{chave}\":{id},";
-            _api.Banco(ctx => Assert.True(ctx.Set<Log>().Any(l => l.Tabela == tabela && l.Acao == acao && l.IdUsuario == 1 && l.Registro.Contains(registro)), $"{tabela} {acao} {id}"));
-        }
-
         [Fact]
         public void TipoCartao_ListaComFiltroEOrdem_Todos_Id_Insere_Altera()
         {
             string d = U(), rota = "FuncionarioValeTransporteTipoCartao";
             int a = Inserir(rota, new { descricao = d + "A", ativo = true }, "idTipoCartao");
             int b = Inserir(rota, new { descricao = d + "B", ativo = false }, "idTipoCartao");
-            Logou("Funcionariovaletransportetipocartao", "INSERT", "IdTipoCartao", a);
+            _api.ConferirLog("Funcionariovaletransportetipocartao", "INSERT", "IdTipoCartao", a);
             Assert.Equal(HttpStatusCode.BadRequest, _api.Enviar(HttpMethod.Post, "/api/" + rota, new { descricao = "", ativo = true }).Status);
 
             JsonNode pagina = _api.Get($"/api/{rota}?descricao={d}&ordenarPor=Descricao&isDecrescente=true&tamanhoPagina=1");
@@ -52,7 +45,7 @@ namespace ValriRex.Foco.Backend.Tests
             JsonNode lido = _api.Get($"/api/{rota}/{a}");
             Assert.Equal(d + "C", (string)lido["descricao"]!);
             Assert.False((bool)lido["ativo"]!);
-            Logou("Funcionariovaletransportetipocartao", "UPDATE", "IdTipoCartao", a);
+            _api.ConferirLog("Funcionariovaletransportetipocartao", "UPDATE", "IdTipoCartao", a);
         }
 
         [Fact]
@@ -64,7 +57,7 @@ namespace ValriRex.Foco.Backend.Tests
             int v2 = Inserir(rota, Vale(f, t, "Outro"), "idValeTransporte");
             int v3 = Inserir(rota, Vale(f, "C3", "Nada"), "idValeTransporte");
             int v4 = Inserir(rota, Vale(f + 1, "C4", t), "idValeTransporte");
-            Logou("Funcionariovaletransporte", "INSERT", "IdValeTransporte", v1);
+            _api.ConferirLog("Funcionariovaletransporte", "INSERT", "IdValeTransporte", v1);
 
             JsonNode pagina = _api.Get($"/api/{rota}?pesquisa={t}");
             Assert.Equal(3, (int)pagina["totalLinhas"]!);
@@ -76,11 +69,11 @@ namespace ValriRex.Foco.Backend.Tests
             Assert.Equal(9.75m, (decimal)lido["valorDiario"]!);
             Assert.Equal(2, (int)lido["idTipoCartao"]!);
             Assert.Equal(new[] { v1, v2, v3 }, Ids(_api.Get($"/api/{rota}/Todos?pesquisa={t}&idFuncionario={f}"), "idValeTransporte"));
-            Logou("Funcionariovaletransporte", "UPDATE", "IdValeTransporte", v3);
+            _api.ConferirLog("Funcionariovaletransporte", "UPDATE", "IdValeTransporte", v3);
 
             Assert.Equal(HttpStatusCode.NoContent, _api.Enviar(HttpMethod.Delete, $"/api/{rota}/{v3}").Status);
             Assert.Equal(HttpStatusCode.NoContent, _api.Enviar(HttpMethod.Get, $"/api/{rota}/{v3}").Status);
-            Logou("Funcionariovaletransporte", "DELETE", "IdValeTransporte", v3);
+            _api.ConferirLog("Funcionariovaletransporte", "DELETE", "IdValeTransporte", v3);
         }
 
         [Fact]
@@ -88,7 +81,7 @@ namespace ValriRex.Foco.Backend.Tests
         {
             string d = U();
             int r = Recarga(d, new DateTime(2090, 1, 1), new DateTime(2090, 1, 31));
-            Logou("Recargavaletransporte", "INSERT", "IdRecarga", r);
+            _api.ConferirLog("Recargavaletransporte", "INSERT", "IdRecarga", r);
             JsonNode pagina = _api.Get($"/api/RecargaValeTransporte?descricao={d}");
             Assert.Equal(1, (int)pagina["totalLinhas"]!);
             Assert.Equal(new[] { r }, Ids(pagina["listaOutputDto"]!, "idRecarga"));
@@ -98,7 +91,7 @@ namespace ValriRex.Foco.Backend.Tests
             JsonNode antes = _api.Get($"/api/RecargaValeTransporte/{r}");
             Assert.Equal(new DateTime(2090, 2, 28), (DateTime)antes["dataFim"]!);
             Assert.Equal(d + "X", (string)antes["descricao"]!);
-            Logou("Recargavaletransporte", "UPDATE", "IdRecarga", r);
+            _api.ConferirLog("Recargavaletransporte", "UPDATE", "IdRecarga", r);
 
             var (status, json) = _api.Enviar(HttpMethod.Patch, $"/api/RecargaValeTransporte/ativo/{r}", new { ativo = false });
             Assert.Equal(HttpStatusCode.OK, status);
@@ -131,7 +124,7 @@ namespace ValriRex.Foco.Backend.Tests
         {
             int rec = Recarga(U(), new DateTime(2092, 1, 1), new DateTime(2092, 1, 31));
             int i1 = Item(rec, 100m), i2 = Item(rec, 50m);
-            Logou("Recargavaletransporteitem", "INSERT", "IdRecargaItem", i1);
+            _api.ConferirLog("Recargavaletransporteitem", "INSERT", "IdRecargaItem", i1);
 
             JsonNode pagina = _api.Get($"/api/RecargaValeTransporteItem?idRecarga={rec}&ordenarPor=Valor");
             Assert.Equal(2, (int)pagina["totalLinhas"]!);
@@ -144,7 +137,7 @@ namespace ValriRex.Foco.Backend.Tests
             Assert.Equal(8, (int)lido["idValeTransporte"]!);
             Assert.Null(lido["observacao"]);
             Assert.True((bool)lido["isRecarregado"]!);
-            Logou("Recargavaletransporteitem", "UPDATE", "IdRecargaItem", i1);
+            _api.ConferirLog("Recargavaletransporteitem", "UPDATE", "IdRecargaItem", i1);
         }
 
         [Fact]
@@ -166,7 +159,7 @@ namespace ValriRex.Foco.Backend.Tests
                 Assert.Equal(esperado.ToJsonString(), json!.ToJsonString());
                 Assert.Equal(esperado.ToJsonString(), _api.Get($"/api/RecargaValeTransporteItem/{i}").ToJsonString());
             }
-            Logou("Recargavaletransporteitem", "UPDATE", "IdRecargaItem", i);
+            _api.ConferirLog("Recargavaletransporteitem", "UPDATE", "IdRecargaItem", i);
         }
 
         [Fact]
