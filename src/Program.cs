@@ -218,7 +218,6 @@ internal class Program
                 policy =>
                 {
                     policy.WithOrigins("https://localhost", "https://app.example")
-                                        .AllowAnyOrigin()
                                         .AllowAnyMethod()
                         .AllowAnyHeader();
                 });

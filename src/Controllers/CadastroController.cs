@@ -108,6 +108,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
 
             if (!respostaFocoSucesso.IsSucesso)
             {
+                _cadastroServico.DeleteUsuarioById(respostaLoginSucesso.ValueDto.Id);
                 return StatusCode(500, respostaFocoSucesso.ListaRespostaErro);
             }
 

@@ -42,8 +42,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         }
 
         /// <summary>
-        /// Ordering is bound from the query but not passed on: the service receives null paging and
-        /// null ordering, so the result order is whatever the service does by default.
+        /// Without paging: the service receives null paging and the ordering bound from the query.
         /// </summary>
         [HttpGet("todos")]
         public IActionResult GetTodos([FromQuery] FuncionarioAfastamentoFiltro filtro, [FromQuery] FuncionarioAfastamentoOrdenacao ordenacao)
@@ -55,7 +54,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             }
 
 
-            var result = this._afastamentoServico.Get(filtro, null, null);
+            var result = this._afastamentoServico.Get(filtro, null, ordenacao);
 
             // Only the item list is returned, without the paging envelope used by the paged
             // endpoint.

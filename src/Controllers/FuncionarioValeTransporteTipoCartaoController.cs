@@ -66,7 +66,7 @@ public class FuncionarioValeTransporteTipoCartaoController : ControllerBase
         var readFuncionarioValeTransporteTipoCartaoDto = _funcionarioTipoCartaoServico.GetById(id);
         if (readFuncionarioValeTransporteTipoCartaoDto == null)
         {
-            NoContent();
+            return NoContent();
         }
 
         return Ok(readFuncionarioValeTransporteTipoCartaoDto);

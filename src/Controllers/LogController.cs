@@ -66,7 +66,7 @@ public class LogController : ControllerBase
         ReadLogDto readLogDto = _logServico.GetById(idLog);
         if (readLogDto == null)
         {
-            NoContent();
+            return NoContent();
         }
 
         return Ok(readLogDto);

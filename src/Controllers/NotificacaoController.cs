@@ -81,7 +81,7 @@ public class NotificacaoController : ControllerBase
         var notificacaoDto = _notificacaoServico.GetById(idNotificacao);
         if (notificacaoDto == null)
         {
-            NoContent();
+            return NoContent();
         }
 
         return Ok(notificacaoDto);

@@ -457,16 +457,15 @@ namespace ValriRex.Foco.Backend.WebApi.Temporizador
             try
             {
                 DateTime dataAtual = DataHora.DataAtual();
-                // Tomorrow's date keeps the current time of day, so events stamped earlier
-                // tomorrow fall before the window.
-                dataMinimo = dataAtual.AddDays(1);
+                // The window starts at midnight tomorrow, so events stamped at any time tomorrow fall in it.
+                dataMinimo = dataAtual.Date.AddDays(1);
                 dataMaximo = DataHora.DiasUteisAdicionar(dataAtual, periodoNotificacao);
 
                 dataMaximo = new DateTime(dataMaximo.Year, dataMaximo.Month, dataMaximo.Day, 23, 59, 59);
 
-                // With a period of 0, the maximum could fall before tomorrow; in that case the
-                // minimum is pulled back to it so that the range never becomes inverted.
-                dataMinimo = dataMaximo < dataMinimo ? dataMaximo : dataMinimo;
+                // With a period of 0, the maximum falls before tomorrow; in that case the window
+                // is today, from midnight, so that the range never becomes inverted.
+                dataMinimo = dataMaximo < dataMinimo ? dataMaximo.Date : dataMinimo;
             }
             catch (Exception ex)
             {

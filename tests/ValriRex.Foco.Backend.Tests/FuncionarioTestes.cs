@@ -88,6 +88,7 @@ namespace ValriRex.Foco.Backend.Tests
             Assert.Equal(nome, (string?)pagina["listaOutputDto"]![0]!["nomeCompletoFuncionario"]);
             Assert.Equal(new[] { id1 }, Ids(pagina["listaOutputDto"]!, "idAfastamento"));
             Assert.Equal(new[] { id2 }, Ids(_api.Get($"/api/FuncionarioAfastamento/todos?IdFuncionario={idFunc}&DataFimMinimo=2030-02-01"), "idAfastamento"));
+            Assert.Equal(new[] { id2, id1 }, Ids(_api.Get($"/api/FuncionarioAfastamento/todos?IdFuncionario={idFunc}&OrdenarPor=DataInicio&IsDecrescente=true"), "idAfastamento"));
 
             JsonNode alterado = _api.Put($"/api/FuncionarioAfastamento/{id1}", new { idFuncionario = idFunc, dataInicio = "2030-01-01", dataFim = "2030-03-01", motivo = "Prorrogado" });
             Assert.Equal("Prorrogado", (string?)alterado["motivo"]);

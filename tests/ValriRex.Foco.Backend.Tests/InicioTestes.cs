@@ -38,5 +38,21 @@ namespace ValriRex.Foco.Backend.Tests
             Assert.Equal(HttpStatusCode.OK, anonimo.GetAsync("/index.html").Result.StatusCode);
             Assert.Equal(HttpStatusCode.OK, _api.Cliente.PostAsync("/api/Logout", null).Result.StatusCode);
         }
+
+        [Fact]
+        public void Cors_AdmiteSoAsOrigensDaLista()
+        {
+            string? Origem(string origem)
+            {
+                HttpRequestMessage requisicao = new(HttpMethod.Options, "/api/Empresa");
+                requisicao.Headers.Add("Origin", origem);
+                requisicao.Headers.Add("Access-Control-Request-Method", "GET");
+                HttpResponseMessage resposta = _api.CreateClient().SendAsync(requisicao).Result;
+                return resposta.Headers.TryGetValues("Access-Control-Allow-Origin", out var valores) ? valores.Single() : null;
+            }
+
+            Assert.Equal("https://localhost", Origem("https://localhost"));
+            Assert.Null(Origem("https://outro.test"));
+        }
     }
 }

@@ -2,7 +2,13 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Mvc.Testing;
+using System.Reflection;
+using Microsoft.AspNetCore.TestHost;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using ValriRex.Foco.Backend.DTOs.DTOs;
+using ValriRex.Foco.Backend.DTOs.Interfaces.Servicos;
+using ValriRex.Foco.Backend.Servicos.Servicos;
 using Xunit;
 
 namespace ValriRex.Foco.Backend.Tests
@@ -96,6 +102,36 @@ namespace ValriRex.Foco.Backend.Tests
             {
                 _api.Banco(ctx => ctx.Database.ExecuteSqlRaw("DROP TRIGGER IF EXISTS teste_recusa_perfil"));
             }
+        }
+
+        /// <summary>
+        /// O serviço de usuários do programa, com o Insert devolvendo falha sem lançar exceção.
+        /// </summary>
+        public class UsuarioInsertFalha : DispatchProxy
+        {
+            internal IUsuarioServico Real = null!;
+
+            protected override object? Invoke(MethodInfo? metodo, object?[]? argumentos) =>
+                metodo!.Name == nameof(IUsuarioServico.Insert) ? Consulta.Falha<ReadUsuarioDto_Perfil>("falha") : metodo.Invoke(Real, argumentos);
+        }
+
+        [Fact]
+        public void Cadastro_DesfazUsuarioDoLogin_QuandoLadoFocoDevolveFalha()
+        {
+            using var fabrica = _api.Fabrica.WithWebHostBuilder(b => b.ConfigureTestServices(s => s.AddScoped(sp =>
+            {
+                IUsuarioServico proxy = DispatchProxy.Create<IUsuarioServico, UsuarioInsertFalha>();
+                ((UsuarioInsertFalha)(object)proxy).Real = ActivatorUtilities.CreateInstance<UsuarioServico>(sp);
+                return proxy;
+            })));
+            HttpClient cliente = fabrica.CreateClient();
+            cliente.DefaultRequestHeaders.Authorization = _api.Cliente.DefaultRequestHeaders.Authorization;
+
+            string nome = "u" + U();
+            var resposta = cliente.PostAsJsonAsync("/api/Cadastro", new { userName = nome, email = nome + "@t.com", password = Senha, idPerfil = 1 }).Result;
+            Assert.Equal(HttpStatusCode.InternalServerError, resposta.StatusCode);
+            Assert.Empty(Lista($"/api/Cadastro?UserName={nome}"));
+            Assert.Equal(HttpStatusCode.Unauthorized, Login(nome, Senha));
         }
 
         [Fact]
@@ -219,7 +255,7 @@ namespace ValriRex.Foco.Backend.Tests
         {
             string nome = "F" + U();
             int f = _api.NovoFuncionario(nome);
-            _api.Post("/api/FuncionarioFerias", new { idFuncionario = f, dataInicio = DateTime.Today.AddDays(2).AddHours(12), dataFim = DateTime.Today.AddDays(12) });
+            _api.Post("/api/FuncionarioFerias", new { idFuncionario = f, dataInicio = DateTime.Today.AddDays(1), dataFim = DateTime.Today.AddDays(12) });
             int perfil = NovoPerfil();
             int u = NovoUsuario(perfil).Id;
             _api.Post("/api/UsuarioPerfilNotificacao", new { idPerfil = perfil, idTipoNotificacao = 1 });
