@@ -28,10 +28,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [ProducesDefaultResponseType(typeof(RespostaPaginada<ReadEmpresaDto>))]
         public IActionResult Get([FromQuery] EmpresaFiltro empresaFiltro, [FromQuery] PaginacaoFiltroDto paginacaoFiltroDto, [FromQuery] EmpresaOrdenacao empresaOrdenacao)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }            
 
             // Filter, paging and ordering all come from the query string; an invalid combination
@@ -48,10 +48,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("todos")]
         public IActionResult GetTodos(bool? ativo)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             IEnumerable<ReadEmpresaDto> result = this._empresaServico.Get(ativo);
@@ -62,10 +62,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("{id}")]
         public IActionResult GetById(int id)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             ReadEmpresaDto? result = this._empresaServico.GetById(id);
@@ -84,10 +84,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [ProducesDefaultResponseType(typeof(ReadEmpresaDto))]
         public IActionResult Post([FromBody] CreateEmpresaDto createEmpresaDto)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             var result = this._empresaServico.Insert(createEmpresaDto, AuthorizationManager.GetIdUsuarioLogado(this));
@@ -106,10 +106,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [ProducesDefaultResponseType(typeof(ReadEmpresaDto))]
         public IActionResult Put(int id, [FromBody] UpdateEmpresaDto updateEmpresaDto)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // The route id identifies the record; the body carries only the new values, and the

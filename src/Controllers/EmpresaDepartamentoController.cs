@@ -25,10 +25,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet]
         public IActionResult Get([FromQuery] PaginacaoFiltroDto paginaFiltro, [FromQuery] EmpresaDepartamentoFiltro filtro)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             RespostaPaginada<ReadEmpresaDepartamentoDto> result = this._empresaDepartamentoServico.Get(filtro, paginaFiltro);
@@ -39,10 +39,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("todos")]
         public IActionResult GetTodos([FromQuery] EmpresaDepartamentoFiltro filtro)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // A null paging argument asks the service for the full list; only the list is
@@ -55,10 +55,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("{id}")]
         public IActionResult GetById(int id)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             ReadEmpresaDepartamentoDto? result = this._empresaDepartamentoServico.GetById(id);
@@ -73,17 +73,17 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         }
         
         [HttpPost]
-        public IActionResult Post([FromBody] CreateEmpresaDepartamentoDto createEmpresaCargoDto)
+        public IActionResult Post([FromBody] CreateEmpresaDepartamentoDto createEmpresaDepartamentoDto)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // Service failure on insert is always reported as 500, even when the cause may be the
             // input, since only model-state errors produce 400.
-            var result = this._empresaDepartamentoServico.Insert(createEmpresaCargoDto, AuthorizationManager.GetIdUsuarioLogado(this));
+            var result = this._empresaDepartamentoServico.Insert(createEmpresaDepartamentoDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (result.IsSucesso && result.ValueDto != null)
             {
@@ -97,10 +97,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         
         public IActionResult Delete(int id)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // Deletion records the signed-in user, so the service can log who removed the

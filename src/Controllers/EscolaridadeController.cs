@@ -32,10 +32,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("{id}")]
         public IActionResult GetById(int id)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // Only the route id is validated by model binding; a non-numeric id fails before

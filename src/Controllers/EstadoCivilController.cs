@@ -36,10 +36,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("{id}")]
         public IActionResult GetById(int id)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             ReadEstadoCivilDto? result = this._estadoCivilServico.GetById(id);

@@ -25,10 +25,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [ProducesDefaultResponseType(typeof(IEnumerable<ReadEstadoDto>))]
         public IActionResult GetTodos([FromQuery] int? idPais)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // A null idPais is passed through, leaving the service to decide whether states are

@@ -29,10 +29,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [ProducesDefaultResponseType(typeof(RespostaPaginada<ReadFuncionarioAfastamentoDto>))]
         public IActionResult Get([FromQuery] FuncionarioAfastamentoFiltro filtro, [FromQuery] PaginacaoFiltroDto paginacaoFiltro, [FromQuery] FuncionarioAfastamentoOrdenacao ordenacao)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
             
 
@@ -47,10 +47,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("todos")]
         public IActionResult GetTodos([FromQuery] FuncionarioAfastamentoFiltro filtro, [FromQuery] FuncionarioAfastamentoOrdenacao ordenacao)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
 
@@ -67,10 +67,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpGet("{idAfastamento}")]
         public IActionResult GetByIdAfastamento(int idAfastamento)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             var result = this._afastamentoServico.GetByIdAfastamento(idAfastamento);
@@ -87,10 +87,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpPost]
         public IActionResult Post([FromBody] CreateFuncionarioAfastamentoDto funcionarioAfastamentoDto)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             var result = this._afastamentoServico.Insert(funcionarioAfastamentoDto, AuthorizationManager.GetIdUsuarioLogado(this));
@@ -108,10 +108,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpPut("{idAfastamento}")]
         public IActionResult Put(int idAfastamento, [FromBody] UpdateFuncionarioAfastamentoDto funcionarioAfastamentoDto)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // The leave to change is chosen by the route id; the signed-in user is recorded
@@ -128,10 +128,10 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         [HttpDelete("{idAfastamento}")]
         public IActionResult Delete(int idAfastamento)
         {
-            var r = ValidadorModelState.ValidarModelState(this);
-            if (!r.IsSucesso)
+            var resultadoModelState = ValidadorModelState.ValidarModelState(this);
+            if (!resultadoModelState.IsSucesso)
             {
-                return BadRequest(r.ListaRespostaErro);
+                return BadRequest(resultadoModelState.ListaRespostaErro);
             }
 
             // Deletion records the signed-in user; any service failure becomes 500 rather than 404

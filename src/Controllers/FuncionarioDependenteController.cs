@@ -69,12 +69,12 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         {
             var resultadoModelState = ValidadorModelState.ValidarModelState(this);
             if (!resultadoModelState.IsSucesso) return BadRequest(resultadoModelState.ListaRespostaErro);
-            var funcionario = _funcionarioDependenteServico.Insert(funcionarioDependenteDto, AuthorizationManager.GetIdUsuarioLogado(this));
+            var dependente = _funcionarioDependenteServico.Insert(funcionarioDependenteDto, AuthorizationManager.GetIdUsuarioLogado(this));
             // A failed result or a missing DTO is reported as 500; 201 is returned only with the
             // created DTO.
-            if (!funcionario.IsSucesso || funcionario.ValueDto == null) return StatusCode(StatusCodes.Status500InternalServerError, funcionario.ListaRespostaErro);
+            if (!dependente.IsSucesso || dependente.ValueDto == null) return StatusCode(StatusCodes.Status500InternalServerError, dependente.ListaRespostaErro);
 
-            return StatusCode(StatusCodes.Status201Created, funcionario.ValueDto);
+            return StatusCode(StatusCodes.Status201Created, dependente.ValueDto);
         }
 
         [HttpPut("{idDependente}")]
@@ -84,12 +84,12 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var resultadoModelState = ValidadorModelState.ValidarModelState(this);
             if (!resultadoModelState.IsSucesso) return BadRequest(resultadoModelState.ListaRespostaErro);
 
-            var resultadoFuncionario = _funcionarioDependenteServico.Update(idDependente, funcionarioDependenteDto, AuthorizationManager.GetIdUsuarioLogado(this));
+            var resultadoDependente = _funcionarioDependenteServico.Update(idDependente, funcionarioDependenteDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             // Any service failure, including an unknown id, becomes 500 with the error list.
-            if (!resultadoFuncionario.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoFuncionario.ListaRespostaErro);
+            if (!resultadoDependente.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoDependente.ListaRespostaErro);
 
-            return Ok(resultadoFuncionario.ValueDto);
+            return Ok(resultadoDependente.ValueDto);
         }
     }
 }

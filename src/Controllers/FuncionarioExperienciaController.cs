@@ -77,11 +77,11 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             {
                 var resultadoModelState = ValidadorModelState.ValidarModelState(this);
                 if (!resultadoModelState.IsSucesso) return BadRequest(resultadoModelState.ListaRespostaErro);
-                var funcionario = _funcionarioExperienciaServico.Insert(createFuncionarioExperienciaDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                var experiencia = _funcionarioExperienciaServico.Insert(createFuncionarioExperienciaDto, AuthorizationManager.GetIdUsuarioLogado(this));
                 // A failed result or a missing DTO is reported as 500 with the service's error
                 // list.
-                if (!funcionario.IsSucesso || funcionario.ValueDto == null) return StatusCode(StatusCodes.Status500InternalServerError, funcionario.ListaRespostaErro);
-                return StatusCode(StatusCodes.Status201Created, funcionario.ValueDto);
+                if (!experiencia.IsSucesso || experiencia.ValueDto == null) return StatusCode(StatusCodes.Status500InternalServerError, experiencia.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status201Created, experiencia.ValueDto);
             }
 
             [HttpPut("{idExperiencia}")]
@@ -90,11 +90,11 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             {
                 var resultadoModelState = ValidadorModelState.ValidarModelState(this);
                 if (!resultadoModelState.IsSucesso) return BadRequest(resultadoModelState.ListaRespostaErro);
-                var resultadoFuncionario = _funcionarioExperienciaServico.Update(idExperiencia, updateFuncionarioExperienciaDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                var resultadoExperiencia = _funcionarioExperienciaServico.Update(idExperiencia, updateFuncionarioExperienciaDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
-                if (!resultadoFuncionario.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoFuncionario.ListaRespostaErro);
+                if (!resultadoExperiencia.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoExperiencia.ListaRespostaErro);
 
-                return Ok(resultadoFuncionario.ValueDto);
+                return Ok(resultadoExperiencia.ValueDto);
             }
 
             /// <summary>
@@ -107,11 +107,11 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             {
                 var resultadoModelState = ValidadorModelState.ValidarModelState(this);
                 if (!resultadoModelState.IsSucesso) return BadRequest(resultadoModelState.ListaRespostaErro);
-                var resultadoFuncionario = _funcionarioExperienciaServico.Update(idExperiencia, updateEfetivoFuncionarioExperienciaDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                var resultadoExperiencia = _funcionarioExperienciaServico.Update(idExperiencia, updateEfetivoFuncionarioExperienciaDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
-                if (!resultadoFuncionario.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoFuncionario.ListaRespostaErro);
+                if (!resultadoExperiencia.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoExperiencia.ListaRespostaErro);
 
-                return Ok(resultadoFuncionario.ValueDto);
+                return Ok(resultadoExperiencia.ValueDto);
             }
 
             /// <summary>
@@ -123,9 +123,9 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             {
                 var resultadoModelState = ValidadorModelState.ValidarModelState(this);
                 if (!resultadoModelState.IsSucesso) return BadRequest(resultadoModelState.ListaRespostaErro);
-                var resultadoFuncionario = _funcionarioExperienciaServico.Delete(idExperiencia, AuthorizationManager.GetIdUsuarioLogado(this));
+                var resultadoExperiencia = _funcionarioExperienciaServico.Delete(idExperiencia, AuthorizationManager.GetIdUsuarioLogado(this));
 
-                if (!resultadoFuncionario.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoFuncionario.ListaRespostaErro);
+                if (!resultadoExperiencia.IsSucesso) return StatusCode(StatusCodes.Status500InternalServerError, resultadoExperiencia.ListaRespostaErro);
 
                 return NoContent();
             }

@@ -33,9 +33,9 @@ public class LogController : ControllerBase
             return BadRequest(resultValidacao.ListaRespostaErro);
         }
 
-        RespostaPaginada<ReadLogDto> readAtividadeDtoPaginada = _logServico.Get(atividadeFiltro, paginacaoFiltroDto, atividadeOrdenacao);
+        RespostaPaginada<ReadLogDto> readLogDtoPaginada = _logServico.Get(atividadeFiltro, paginacaoFiltroDto, atividadeOrdenacao);
 
-        return Ok(readAtividadeDtoPaginada);
+        return Ok(readLogDtoPaginada);
     }
 
     [HttpGet("todos")]
@@ -48,9 +48,9 @@ public class LogController : ControllerBase
             return BadRequest(resultValidacao.ListaRespostaErro);
         }
 
-        RespostaPaginada<ReadLogDto> readAtividadesDtos = _logServico.Get(filtro, null, ordenacao);
+        RespostaPaginada<ReadLogDto> readLogDtos = _logServico.Get(filtro, null, ordenacao);
 
-        return Ok(readAtividadesDtos.ListaOutputDto);
+        return Ok(readLogDtos.ListaOutputDto);
     }
 
     [HttpGet("{idLog}")]

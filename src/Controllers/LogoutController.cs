@@ -8,17 +8,17 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers;
 [Route("api/[controller]")]
 public class LogoutController : ControllerBase
 {
-    private LogoutServico _logoutService;
+    private LogoutServico _logoutServico;
 
     public LogoutController(LogoutServico logoutServico)
     {
-        _logoutService = logoutServico;
+        _logoutServico = logoutServico;
     }
     
     [HttpPost]
     public IActionResult DeslogaUsuario()
     {
-        var result=  _logoutService.DeslogaUsuario();
+        var result=  _logoutServico.DeslogaUsuario();
         if (!result.IsSucesso)
         {
             return Unauthorized(result.ListaRespostaErro);

@@ -17,11 +17,11 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers;
 [ApiController]
 public class NotificacaoTipoController : ControllerBase
 {
-    private readonly INotificacaoTipoServico _usuarioPerfilNotificacaoServico;
+    private readonly INotificacaoTipoServico _notificacaoTipoServico;
 
-    public NotificacaoTipoController(INotificacaoTipoServico usuarioPerfilNotificacaoServico)
+    public NotificacaoTipoController(INotificacaoTipoServico notificacaoTipoServico)
     {
-        _usuarioPerfilNotificacaoServico = usuarioPerfilNotificacaoServico;
+        _notificacaoTipoServico = notificacaoTipoServico;
     }
 
     [HttpGet]
@@ -36,7 +36,7 @@ public class NotificacaoTipoController : ControllerBase
 
         // Pagination, filter and sort are passed through as bound; when the query string gives no
         // sort, the service receives whatever the binder produced.
-        var respostaPaginada = _usuarioPerfilNotificacaoServico.Get(notificacaoTipoFiltro, paginacaoFiltroDto, notificacaoTipoOrdenacao);
+        var respostaPaginada = _notificacaoTipoServico.Get(notificacaoTipoFiltro, paginacaoFiltroDto, notificacaoTipoOrdenacao);
         return Ok(respostaPaginada);
     }
 
@@ -63,7 +63,7 @@ public class NotificacaoTipoController : ControllerBase
 
         // Passing null pagination asks the service for every matching row; only the list is
         // returned, so the caller gets no page metadata.
-        var respostaPaginada = _usuarioPerfilNotificacaoServico.Get(filtro, null, ordenacao);
+        var respostaPaginada = _notificacaoTipoServico.Get(filtro, null, ordenacao);
 
         return Ok(respostaPaginada.ListaOutputDto);
     }
@@ -79,14 +79,14 @@ public class NotificacaoTipoController : ControllerBase
             return BadRequest(resultado.ListaRespostaErro);
         }
 
-        var respostaPaginada = _usuarioPerfilNotificacaoServico.GetById(idTipoNotificacao);
+        var readNotificacaoTipoDto = _notificacaoTipoServico.GetById(idTipoNotificacao);
         // An unknown id answers 204 rather than 404, so clients must treat an empty body as not
         // found.
-        if (respostaPaginada is null)
+        if (readNotificacaoTipoDto is null)
         {
             return NoContent();
         }
 
-        return Ok(respostaPaginada);
+        return Ok(readNotificacaoTipoDto);
     }
 }

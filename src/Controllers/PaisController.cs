@@ -33,8 +33,8 @@ public class PaisController : ControllerBase
         }
 
         // Returns the whole country list at once, with no paging.
-        var respostaPaginada = _paisServico.GetTodos();
-        return Ok(respostaPaginada);
+        var listaPais = _paisServico.GetTodos();
+        return Ok(listaPais);
     }
 
     [HttpGet("{id}")]

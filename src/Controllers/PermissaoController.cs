@@ -82,13 +82,13 @@ public class PermissaoController : ControllerBase
             return BadRequest(resultado.ListaRespostaErro);
         }
 
-        var respostaPaginada = _permissaoServico.GetById(idPermissao);
+        var readPermissaoDto = _permissaoServico.GetById(idPermissao);
         // An unknown id answers 204 rather than 404.
-        if (respostaPaginada is null)
+        if (readPermissaoDto is null)
         {
             return NoContent();
         }
-        return Ok(respostaPaginada);
+        return Ok(readPermissaoDto);
     }
 
     [HttpPost]

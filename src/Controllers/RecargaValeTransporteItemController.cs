@@ -23,11 +23,11 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         /// Set once in the constructor and never reassigned, although the field is not marked
         /// readonly.
         /// </summary>
-        private IRecargaValeTransporteItemServico _recargaValeTransporteServico;
+        private IRecargaValeTransporteItemServico _recargaValeTransporteItemServico;
 
-        public RecargaValeTransporteItemController(IRecargaValeTransporteItemServico recargaValeTransporteServico)
+        public RecargaValeTransporteItemController(IRecargaValeTransporteItemServico recargaValeTransporteItemServico)
         {
-            this._recargaValeTransporteServico = recargaValeTransporteServico;
+            this._recargaValeTransporteItemServico = recargaValeTransporteItemServico;
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
 
             // The paging filter is passed through as given; when the query string carries no
             // paging values, the bound object's defaults decide the page.
-            RespostaPaginada<ReadRecargaValeTransporteItemDto> respostaPaginada = _recargaValeTransporteServico.Get(filtro, paginacaoFiltro, ordenacao);
+            RespostaPaginada<ReadRecargaValeTransporteItemDto> respostaPaginada = _recargaValeTransporteItemServico.Get(filtro, paginacaoFiltro, ordenacao);
 
             return Ok(respostaPaginada);
         }
@@ -69,7 +69,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
 
             // Passing null for paging asks the service for every matching item; the page argument
             // from the query string is bound but not used.
-            RespostaPaginada<ReadRecargaValeTransporteItemDto> respostaPaginada = _recargaValeTransporteServico.Get(filtro, null, ordenacao);
+            RespostaPaginada<ReadRecargaValeTransporteItemDto> respostaPaginada = _recargaValeTransporteItemServico.Get(filtro, null, ordenacao);
 
             // Only the list is returned, without the paging wrapper, so the body is a plain array
             // rather than the type declared in the attribute above.
@@ -91,12 +91,12 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
 
             // A missing item comes back as null, and the method answers 204 with no body rather
             // than 404.
-            ReadRecargaValeTransporteItemDto usuarioDto = _recargaValeTransporteServico.GetById(id);
+            ReadRecargaValeTransporteItemDto readRecargaValeTransporteItemDto = _recargaValeTransporteItemServico.GetById(id);
 
-            if (usuarioDto == null)
+            if (readRecargaValeTransporteItemDto == null)
                 return NoContent();
 
-            return Ok(usuarioDto);
+            return Ok(readRecargaValeTransporteItemDto);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             }
 
             // The service records the logged-in user as the author of the insert.
-            Result<ReadRecargaValeTransporteItemDto> resposta = _recargaValeTransporteServico.Insert(createRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
+            Result<ReadRecargaValeTransporteItemDto> resposta = _recargaValeTransporteItemServico.Insert(createRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             // A 201 needs both a success flag and a returned DTO; a success without a DTO still
             // falls through to the 500 below.
@@ -143,7 +143,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // The route id selects the item; any id inside the body is left to the service to
             // reconcile.
             Result<ReadRecargaValeTransporteItemDto> resposta =
-                _recargaValeTransporteServico.Update(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                _recargaValeTransporteItemServico.Update(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             // Unlike insert, success is not checked for a DTO, so a successful update with a null
             // DTO returns 200 with an empty body.
@@ -171,7 +171,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // Each PATCH route changes a single field through its own DTO and service method, so
             // one field can change without sending the whole item.
             Result<ReadRecargaValeTransporteItemDto> resposta =
-                _recargaValeTransporteServico.Update_Margem(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                _recargaValeTransporteItemServico.Update_Margem(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!resposta.IsSucesso)
             {
@@ -197,7 +197,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // Changes only the note on the item, following the same result handling as the other
             // field updates.
             Result<ReadRecargaValeTransporteItemDto> resposta =
-                _recargaValeTransporteServico.Update_Observacao(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                _recargaValeTransporteItemServico.Update_Observacao(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!resposta.IsSucesso)
             {
@@ -222,7 +222,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
 
             // Changes only the recharged flag, with the same 500-on-failure handling.
             Result<ReadRecargaValeTransporteItemDto> resposta =
-                _recargaValeTransporteServico.Update_Recarregado(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                _recargaValeTransporteItemServico.Update_Recarregado(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!resposta.IsSucesso)
             {
@@ -248,7 +248,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // Changes only the balance; the value is checked by model validation above before it
             // reaches the service.
             Result<ReadRecargaValeTransporteItemDto> resposta =
-                _recargaValeTransporteServico.Update_Saldo(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
+                _recargaValeTransporteItemServico.Update_Saldo(id, updateRecargaValeTransporteItemDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!resposta.IsSucesso)
             {

@@ -26,8 +26,8 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
         public IActionResult GetTodos()
         {
             // No model validation step, because the action takes no input.
-            var decricoesDto = _sexoServico.GetTodos();
-            return Ok(decricoesDto);
+            var descricoesDto = _sexoServico.GetTodos();
+            return Ok(descricoesDto);
         }
     }
 }

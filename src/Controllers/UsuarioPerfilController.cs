@@ -90,12 +90,12 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             }
 
             // An unknown id yields null, answered with 204 rather than 404.
-            ReadUsuarioPerfilDto userDto = _usuarioPerfilServico.GetById(idPerfil);
+            ReadUsuarioPerfilDto readUsuarioPerfilDto = _usuarioPerfilServico.GetById(idPerfil);
 
-            if (userDto == null)
+            if (readUsuarioPerfilDto == null)
                 return NoContent();
 
-            return Ok(userDto);
+            return Ok(readUsuarioPerfilDto);
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
 
         [HttpPut("{idUsuarioPerfilPermissao}")]
         [ProducesDefaultResponseType(typeof(ReadUsuarioPerfilPermissaoDto))]
-        public IActionResult PutVisualizado(int idUsuarioPerfilPermissao, [FromBody] UpdateUsuarioPerfilPermissaoDto updateUsuarioPerfilPermissaoDto)
+        public IActionResult Put(int idUsuarioPerfilPermissao, [FromBody] UpdateUsuarioPerfilPermissaoDto updateUsuarioPerfilPermissaoDto)
         {
             var resultModelState = ValidadorModelState.ValidarModelState(this);
             if (!resultModelState.IsSucesso)

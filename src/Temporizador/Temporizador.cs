@@ -316,13 +316,13 @@ namespace ValriRex.Foco.Backend.WebApi.Temporizador
             return resposta.ListaOutputDto ?? new List<ReadUsuarioPerfilNotificacaoDto>();
         }
 
-        private static IEnumerable<ReadUsuarioDto_Perfil> GetUsuarioByIdPerfil(IServiceScope scope, int idPefil)
+        private static IEnumerable<ReadUsuarioDto_Perfil> GetUsuarioByIdPerfil(IServiceScope scope, int idPerfil)
         {
             IUsuarioServico usuarioServico = scope.ServiceProvider.GetRequiredService<IUsuarioServico>();
 
             UsuarioFiltro usuarioFiltro = new()
             {
-                IdPerfil = idPefil,
+                IdPerfil = idPerfil,
             };
 
             RespostaPaginada<ReadUsuarioDto_Perfil> resposta = usuarioServico.Get(usuarioFiltro);
