@@ -92,7 +92,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var respostaLoginSucesso = _cadastroServico.InserirUsuario(createUsuarioLogin);
             if (!respostaLoginSucesso.IsSucesso || respostaLoginSucesso.ValueDto == null)
             {
-                return StatusCode(500, respostaLoginSucesso.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, respostaLoginSucesso.ListaRespostaErro);
             }
 
             Result<ReadUsuarioDto_Perfil> respostaFocoSucesso;
@@ -109,7 +109,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             if (!respostaFocoSucesso.IsSucesso)
             {
                 _cadastroServico.DeleteUsuarioById(respostaLoginSucesso.ValueDto.Id);
-                return StatusCode(500, respostaFocoSucesso.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, respostaFocoSucesso.ListaRespostaErro);
             }
 
             return Ok(respostaFocoSucesso.ValueDto);
@@ -137,14 +137,14 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var respostaLoginSucesso = _cadastroServico.UpdateUsuario_Detalhes(detalhesUsuarioDto);
             if (!respostaLoginSucesso.IsSucesso)
             {
-                return StatusCode(500, respostaLoginSucesso.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, respostaLoginSucesso.ListaRespostaErro);
             }
 
 
             var respostaFocoSucesso = _usuarioServico.Update(updateUsuario.Id, updateUsuario, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!respostaFocoSucesso.IsSucesso)
             {
-                return StatusCode(500, respostaFocoSucesso.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, respostaFocoSucesso.ListaRespostaErro);
             }
 
             var respostaPostUpdate = _usuarioServico.GetById(updateUsuario.Id);
@@ -169,7 +169,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var respostaLoginSucesso = _cadastroServico.UpdateUsuario_Password(passwordUsuarioDto);
             if (!respostaLoginSucesso.IsSucesso)
             {
-                return StatusCode(500, respostaLoginSucesso.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, respostaLoginSucesso.ListaRespostaErro);
             }
 
             return Ok();

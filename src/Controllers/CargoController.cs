@@ -102,11 +102,11 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var responseInsert = _cargoServico.Insert(createCargoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (responseInsert.IsSucesso && responseInsert.ValueDto != null)
             {
-                return StatusCode(201, responseInsert.ValueDto);
+                return StatusCode(StatusCodes.Status201Created, responseInsert.ValueDto);
             }
             else
             {
-                return StatusCode(500, responseInsert.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, responseInsert.ListaRespostaErro);
             }
         }
 
@@ -131,7 +131,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var responseUpdate = _cargoServico.Update(id, updateCargoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!responseUpdate.IsSucesso)
             {
-                return StatusCode(500, responseUpdate.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, responseUpdate.ListaRespostaErro);
             }
             else
             {

@@ -92,7 +92,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             }
             else
             {
-                return StatusCode(500, responseInsert.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, responseInsert.ListaRespostaErro);
             }
         }
 
@@ -108,7 +108,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var responseUpdate = _departamentoServico.Update(id, updateDepartamentoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!responseUpdate.IsSucesso)
             {
-                return StatusCode(500, responseUpdate.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, responseUpdate.ListaRespostaErro);
             }
             else
             {

@@ -87,11 +87,11 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var responseInsert = _empresaCargoServico.Insert(createEmpresaCargoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (responseInsert.IsSucesso && responseInsert.ValueDto != null)
             {
-                return StatusCode(201, responseInsert.ValueDto);
+                return StatusCode(StatusCodes.Status201Created, responseInsert.ValueDto);
             }
             else
             {
-                return StatusCode(500, responseInsert.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, responseInsert.ListaRespostaErro);
             }
         }
 
@@ -107,7 +107,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var responseUpdate = _empresaCargoServico.Update(id, updateEmpresaCargoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!responseUpdate.IsSucesso)
             {
-                return StatusCode(500, responseUpdate.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, responseUpdate.ListaRespostaErro);
             }
             else
             {
@@ -127,7 +127,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var responseDelete = _empresaCargoServico.Delete(id, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!responseDelete.IsSucesso)
             {
-                return StatusCode(500, responseDelete.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, responseDelete.ListaRespostaErro);
             }
             else
             {

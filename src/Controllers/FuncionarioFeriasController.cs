@@ -129,9 +129,9 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // A 201 requires both success and a returned DTO; a successful result with no DTO is
             // still answered with 500.
             if (result.IsSucesso && result.ValueDto != null)
-                return StatusCode(201, result.ValueDto);
+                return StatusCode(StatusCodes.Status201Created, result.ValueDto);
             else
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // Any service failure, validation failures included, is reported as 500 with the
             // service's error list.
             if (!result.IsSucesso)
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
 
             return Ok(result.ValueDto);
         }
@@ -175,7 +175,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var result = _funcionarioFeriasServico.Delete(idFerias, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!result.IsSucesso)
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
             else
                 return NoContent();
         }

@@ -94,9 +94,9 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // 201 needs both success and a returned DTO; anything else, including success with no
             // DTO, answers 500.
             if (result.IsSucesso && result.ValueDto != null)
-                return StatusCode(201, result.ValueDto);
+                return StatusCode(StatusCodes.Status201Created, result.ValueDto);
             else
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var result = _funcionarioPosicaoServico.Update(idPosicao, updateFuncionarioPosicaoDto, isAgendar, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!result.IsSucesso)
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
 
             return Ok(result.ValueDto);
         }
@@ -199,7 +199,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var result = _funcionarioPosicaoServico.Delete(idPosicao, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!result.IsSucesso)
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
             else
                 return NoContent();
         }

@@ -122,9 +122,9 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             // 201 needs both success and a returned DTO; otherwise the response is 500 with the
             // error list.
             if (result.IsSucesso && result.ValueDto != null)
-                return StatusCode(201, result.ValueDto);
+                return StatusCode(StatusCodes.Status201Created, result.ValueDto);
             else
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var result = _funcionarioValeTransporteServico.Update(id, updateValeTransporteDto, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!result.IsSucesso)
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
             else
                 return Ok(result.ValueDto);
         }
@@ -167,7 +167,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var result = _funcionarioValeTransporteServico.Delete(id, AuthorizationManager.GetIdUsuarioLogado(this));
 
             if (!result.IsSucesso)
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
             else
                 return NoContent();
         }

@@ -81,9 +81,9 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var resultado = _usuarioPerfilNotificacaoServico.Insert(createUsuarioPerfilNotificacaoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (resultado.IsSucesso && resultado.ValueDto != null)
             {
-                return StatusCode(201, resultado.ValueDto);
+                return StatusCode(StatusCodes.Status201Created, resultado.ValueDto);
             }
-            return StatusCode(500, resultado.ListaRespostaErro);
+            return StatusCode(StatusCodes.Status500InternalServerError, resultado.ListaRespostaErro);
         }
 
         [HttpDelete("{idPerfilNotificacao}")]
@@ -97,7 +97,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var resultado = _usuarioPerfilNotificacaoServico.Delete(idPerfilNotificacao, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!resultado.IsSucesso)
             {
-                return StatusCode(500, resultado.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, resultado.ListaRespostaErro);
             }
             return NoContent();
         }

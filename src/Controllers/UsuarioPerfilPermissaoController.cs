@@ -79,9 +79,9 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var resultado = _usuarioPerfilPermissaoServico.Insert(createUsuarioPerfilPermissaoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (resultado.IsSucesso && resultado.ValueDto != null)
             {
-                return StatusCode(201, resultado.ValueDto);
+                return StatusCode(StatusCodes.Status201Created, resultado.ValueDto);
             }
-            return StatusCode(500, resultado.ListaRespostaErro);
+            return StatusCode(StatusCodes.Status500InternalServerError, resultado.ListaRespostaErro);
         }
 
         [HttpPut("{idUsuarioPerfilPermissao}")]
@@ -97,7 +97,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var result = _usuarioPerfilPermissaoServico.Update(idUsuarioPerfilPermissao, updateUsuarioPerfilPermissaoDto, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!result.IsSucesso)
             {
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
             }
             return Ok(result.ValueDto);
         }
@@ -113,7 +113,7 @@ namespace ValriRex.Foco.Backend.WebApi.Controllers
             var result = _usuarioPerfilPermissaoServico.Delete(idUsuarioPerfilPermissao, AuthorizationManager.GetIdUsuarioLogado(this));
             if (!result.IsSucesso)
             {
-                return StatusCode(500, result.ListaRespostaErro);
+                return StatusCode(StatusCodes.Status500InternalServerError, result.ListaRespostaErro);
             }
             return NoContent();
         }
