@@ -47,10 +47,9 @@ internal class Program
         builder.Services.AddControllers();
         builder.Services.AddEndpointsApiExplorer();
 
-        String connectionStringFoco = null;
         // The same value also feeds the identity store, so both contexts use one database.
         // GetConnectionString returns null when the name is absent from configuration.
-        connectionStringFoco = builder.Configuration.GetConnectionString("FocoConnection_Prod");
+        String connectionStringFoco = builder.Configuration.GetConnectionString("FocoConnection_Prod");
         // Commands may run for up to 180 seconds. The context is scoped, so every scoped service
         // that takes FocoContext gets the same instance within one request.
         builder.Services.AddDbContext<FocoContext>(options => options.UseMySQL(connectionStringFoco, opt => opt.CommandTimeout(180)), ServiceLifetime.Scoped, ServiceLifetime.Scoped);
@@ -201,8 +200,7 @@ internal class Program
         // numeric enum input is still accepted when reading.
         builder.Services.AddMvc(options => options.Filters.Add(typeof(RespostaErroExceptionFilter))).AddJsonOptions(opts =>
         {
-            var enumConverter = new JsonStringEnumConverter();
-            opts.JsonSerializerOptions.Converters.Add(enumConverter);
+            opts.JsonSerializerOptions.Converters.Add(new JsonStringEnumConverter());
         });
 
         // With this set, [ApiController] no longer answers invalid models with an automatic 400.
